@@ -130,6 +130,17 @@ static partial class IReadOnlyList_System_Collections_Generic_IEnumerable_global
         return 0;
     }
 
+    /// <summary>
+    /// Hands the callbacks above to WinRT.Runtime, which builds the vtable of the list from them.
+    /// </summary>
+    private static unsafe bool Init()
+    {
+        return global::ABI.System.Collections.Generic.IReadOnlyListMethods<global::System.Collections.Generic.IEnumerable<global::Microsoft.UI.Xaml.DependencyObject>, IntPtr>.InitCcw(
+            &Do_Abi_GetAt_0,
+            &Do_Abi_get_Size_1,
+            &Do_Abi_IndexOf_2,
+            &Do_Abi_GetMany_3);
+    }
 }
 
 static partial class IEnumerator_System_Collections_Generic_IEnumerable_global__Microsoft_UI_Xaml_DependencyObject_
@@ -232,6 +243,17 @@ static partial class IEnumerator_System_Collections_Generic_IEnumerable_global__
         return 0;
     }
 
+    /// <summary>
+    /// Hands the iterator callbacks above to WinRT.Runtime.
+    /// </summary>
+    private static unsafe bool Init()
+    {
+        return global::ABI.System.Collections.Generic.IEnumeratorMethods<global::System.Collections.Generic.IEnumerable<global::Microsoft.UI.Xaml.DependencyObject>, IntPtr>.InitCcw(
+            &Do_Abi_get_Current_0,
+            &Do_Abi_get_HasCurrent_1,
+            &Do_Abi_MoveNext_2,
+            &Do_Abi_GetMany_3);
+    }
 }
 
 static partial class IEnumerator_System_Collections_Generic_IList_global__Microsoft_UI_Xaml_DependencyObject_
@@ -325,6 +347,17 @@ static partial class IEnumerator_System_Collections_Generic_IList_global__Micros
         return 0;
     }
 
+    /// <summary>
+    /// Hands the iterator callbacks above to WinRT.Runtime.
+    /// </summary>
+    private static unsafe bool Init()
+    {
+        return global::ABI.System.Collections.Generic.IEnumeratorMethods<global::System.Collections.Generic.IList<global::Microsoft.UI.Xaml.DependencyObject>, IntPtr>.InitCcw(
+            &Do_Abi_get_Current_0,
+            &Do_Abi_get_HasCurrent_1,
+            &Do_Abi_MoveNext_2,
+            &Do_Abi_GetMany_3);
+    }
 }
 
 /* IObservableVector HELPERS ---------------------------------*/
@@ -336,6 +369,26 @@ static partial class IObservableVector_Microsoft_UI_Xaml_DependencyObject
     /// </summary>
     internal static bool Initialized => _initialized;
     private static readonly bool _initialized = Init();
+
+    /// <summary>
+    /// Registers the handler that native code passes and writes the token it will later remove
+    /// the handler with.
+    /// </summary>
+    [UnmanagedCallersOnly(CallConvs = new[] { typeof(System.Runtime.CompilerServices.CallConvStdcall) })]
+    private static unsafe int Do_Abi_add_VectorChanged_0(System.IntPtr thisPtr, System.IntPtr handler, global::WinRT.EventRegistrationToken* __return_value__)
+    {
+        *__return_value__ = default;
+        try
+        {
+            *__return_value__ = global::ABI.Windows.Foundation.Collections.IObservableVectorMethods<global::Microsoft.UI.Xaml.DependencyObject>.Do_Abi_add_VectorChanged_0((IntPtr)thisPtr, global::ABI.Windows.Foundation.Collections.VectorChangedEventHandler<global::Microsoft.UI.Xaml.DependencyObject>.FromAbi(handler));
+        }
+        catch (Exception __exception__)
+        {
+            ExceptionHelpers.SetErrorInfo(__exception__);
+            return ExceptionHelpers.GetHRForException(__exception__);
+        }
+        return 0;
+    }
 
     /// <summary>
     /// Unlike the others, this callback has no output pointer. It only unregisters a handler using
@@ -358,5 +411,15 @@ static partial class IObservableVector_Microsoft_UI_Xaml_DependencyObject
             return ExceptionHelpers.GetHRForException(__exception__);
         }
         return 0;
+    }
+
+    /// <summary>
+    /// Hands the event callbacks above to the SDK projection, which builds the vtable from them.
+    /// </summary>
+    private static unsafe bool Init()
+    {
+        return global::ABI.Windows.Foundation.Collections.IObservableVectorMethods<global::Microsoft.UI.Xaml.DependencyObject, IntPtr>.InitCcw(
+            &Do_Abi_add_VectorChanged_0,
+            &Do_Abi_remove_VectorChanged_1);
     }
 }

@@ -1,0 +1,44 @@
+namespace Microsoft.Management.Deployment
+{
+    /// <summary>
+    /// The default interface of <see cref="CheckInstalledStatusResult"/>.
+    /// </summary>
+    [global::WinRT.WindowsRuntimeTypeAttribute("Microsoft.Management.Deployment")]
+    [global::System.Runtime.InteropServices.Guid("0D7F2E40-647A-5996-AC36-A0786751DD4F")]
+    internal interface ICheckInstalledStatusResult
+    {
+    }
+
+    /// <summary>
+    /// CheckInstalledStatusResult, handed out by the server; it only wraps the native object.
+    /// </summary>
+    [global::WinRT.WindowsRuntimeTypeAttribute("Microsoft.Management.Deployment")]
+    [global::ABI.Microsoft.Management.Deployment.CheckInstalledStatusResultRcwFactory()]
+    [global::WinRT.ProjectedRuntimeClassAttribute(typeof(ICheckInstalledStatusResult))]
+    [global::Windows.Foundation.Metadata.ContractVersionAttribute(typeof(global::Microsoft.Management.Deployment.WindowsPackageManagerContract), 327680u)]
+    public sealed class CheckInstalledStatusResult : global::WinRT.IWinRTObject
+    {
+        private readonly global::WinRT.IObjectReference _inner;
+
+        internal CheckInstalledStatusResult(global::WinRT.IObjectReference objRef)
+        {
+            _inner = objRef.As(typeof(ICheckInstalledStatusResult).GUID);
+        }
+
+        bool global::WinRT.IWinRTObject.HasUnwrappableNativeObject => true;
+
+        global::WinRT.IObjectReference global::WinRT.IWinRTObject.NativeObject => _inner;
+
+        global::System.Collections.Concurrent.ConcurrentDictionary<global::System.RuntimeTypeHandle, global::WinRT.IObjectReference> global::WinRT.IWinRTObject.QueryInterfaceCache { get; } = new();
+
+        global::System.Collections.Concurrent.ConcurrentDictionary<global::System.RuntimeTypeHandle, object> global::WinRT.IWinRTObject.AdditionalTypeData { get; } = new();
+    }
+}
+
+namespace ABI.Microsoft.Management.Deployment
+{
+    internal sealed class CheckInstalledStatusResultRcwFactoryAttribute : global::WinRT.WinRTImplementationTypeRcwFactoryAttribute
+    {
+        public override object CreateInstance(global::WinRT.IInspectable inspectable) => new global::Microsoft.Management.Deployment.CheckInstalledStatusResult(inspectable.ObjRef);
+    }
+}
