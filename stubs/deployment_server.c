@@ -3,6 +3,7 @@
    authentication arguments and info, catalog packages with their versions, and installed status
    checks. StubServer_* export how a caller receives such objects from the server (a package as a
    search returns it, an authentication info as a catalog returns it). */
+#include <pthread.h>
 #include <stdlib.h>
 #include "com.h"
 
@@ -317,7 +318,8 @@ EXPORT HRESULT StubServer_CreatePackage(const WCHAR *id, const WCHAR *name, cons
     return S_OK;
 }
 
-/* ---- The available versions: IVectorView, IIterable and IIterator of PackageVersionId ---- */
+/* ---- The available versions: IVectorView, IIterable and IIterator of PackageVersionId, as far
+   as WinRT.Runtime reads them (no IndexOf or GetMany) ---- */
 
 typedef struct {
     Object base;
@@ -341,32 +343,6 @@ static HRESULT vector_get_at(Vector *self, uint32_t index, void **item)
 
 static HRESULT vector_get_size(Vector *self, uint32_t *size) { *size = self->package->count; return S_OK; }
 
-static HRESULT vector_index_of(Vector *self, void *value, uint32_t *index, uint8_t *found)
-{
-    *index = 0;
-    *found = 0;
-    for (uint32_t i = 0; i < self->package->count && !*found; i++)
-        if (value == (void *)self->package->version_ids[i])
-            *index = i, *found = 1;
-    return S_OK;
-}
-
-/* Copies up to capacity items from start (+1 each) and tells how many. */
-static HRESULT copy_items(Package *package, uint32_t start, uint32_t capacity, void **items, uint32_t *actual)
-{
-    *actual = 0;
-    if (start > package->count)
-        return E_BOUNDS;
-    for (uint32_t i = start; i < package->count && *actual < capacity; i++)
-        items[(*actual)++] = object_keep(package->version_ids[i]);
-    return S_OK;
-}
-
-static HRESULT vector_get_many(Vector *self, uint32_t start, uint32_t capacity, void **items, uint32_t *actual)
-{
-    return copy_items(self->package, start, capacity, items, actual);
-}
-
 static void iterator_destroy(Object *obj) { object_release(&((Iterator *)obj)->package->base); }
 
 static HRESULT iterator_get_current(Iterator *self, void **item)
@@ -385,16 +361,9 @@ static HRESULT iterator_move_next(Iterator *self, uint8_t *value)
     return iterator_has_current(self, value);
 }
 
-static HRESULT iterator_get_many(Iterator *self, uint32_t capacity, void **items, uint32_t *actual)
-{
-    HRESULT hr = copy_items(self->package, self->index, capacity, items, actual);
-    self->index += *actual;
-    return hr;
-}
-
 static const Class iterator_class = {NULL, {&IID_IIterator_PackageVersionId}, iterator_destroy};
 static const void *const iterator_vtbl[] = {
-    INSPECTABLE_SLOTS(0), (void *)iterator_get_current, (void *)iterator_has_current, (void *)iterator_move_next, (void *)iterator_get_many};
+    INSPECTABLE_SLOTS(0), (void *)iterator_get_current, (void *)iterator_has_current, (void *)iterator_move_next};
 
 static HRESULT vector_first(void *self, void **iterator)
 {
@@ -408,7 +377,7 @@ static HRESULT vector_first(void *self, void **iterator)
 
 static const Class vector_class = {NULL, {&IID_IVectorView_PackageVersionId, &IID_IIterable_PackageVersionId}, vector_destroy};
 static const void *const vector_vtbl[] = {
-    INSPECTABLE_SLOTS(0), (void *)vector_get_at, (void *)vector_get_size, (void *)vector_index_of, (void *)vector_get_many};
+    INSPECTABLE_SLOTS(0), (void *)vector_get_at, (void *)vector_get_size};
 static const void *const iterable_vtbl[] = {INSPECTABLE_SLOTS(1), (void *)vector_first};
 
 static HRESULT get_available_versions(Package *self, void **value)
@@ -423,8 +392,13 @@ static HRESULT get_available_versions(Package *self, void **value)
 
 /* ---- IAsyncOperation<CheckInstalledStatusResult> ---- */
 
+/* The check runs on a thread of its own; when it is done, the operation holds the result and
+   calls the completion handler, whether that was set before or after. */
 typedef struct {
     Object base;
+    pthread_mutex_t lock;
+    uint32_t check_types;
+    int32_t status; /* Started 0, Completed 1 */
     void *result;
     void *handler;
 } Operation;
@@ -432,42 +406,88 @@ typedef struct {
 static void operation_destroy(Object *obj)
 {
     Operation *self = (Operation *)obj;
-    object_release(self->result);
+    if (self->result)
+        object_release(self->result);
     if (self->handler)
         VCALL(uint32_t (*)(void *), self->handler, 2)(self->handler);
+    pthread_mutex_destroy(&self->lock);
 }
 
-/* The operation has completed when it is handed out, so a handler runs as soon as it is set. */
+static void operation_call_handler(Operation *self, void *handler)
+{
+    if (handler)
+        VCALL(HRESULT (*)(void *, void *, int32_t), handler, 3)(handler, self, 1 /* Completed */);
+}
+
+static void *operation_run(void *arg)
+{
+    Operation *self = arg;
+    void *result;
+    check_installed_status(NULL, self->check_types, &result);
+    pthread_mutex_lock(&self->lock);
+    self->result = result;
+    self->status = 1;
+    void *handler = self->handler;
+    pthread_mutex_unlock(&self->lock);
+    operation_call_handler(self, handler);
+    object_release(&self->base);
+    return NULL;
+}
+
 static HRESULT operation_put_completed(Operation *self, void *handler)
 {
-    if (self->handler)
-        return E_ILLEGAL_METHOD_CALL;
-    self->handler = object_keep(handler);
-    if (handler)
-        return VCALL(HRESULT (*)(void *, void *, int32_t), handler, 3)(handler, self, 1 /* Completed */);
+    pthread_mutex_lock(&self->lock);
+    HRESULT hr = self->handler ? E_ILLEGAL_METHOD_CALL : S_OK;
+    if (hr == S_OK)
+        self->handler = object_keep(handler);
+    int done = self->status == 1;
+    pthread_mutex_unlock(&self->lock);
+    if (hr == S_OK && done)
+        operation_call_handler(self, handler);
+    return hr;
+}
+
+static HRESULT operation_get_completed(Operation *self, void **handler)
+{
+    pthread_mutex_lock(&self->lock);
+    HRESULT hr = give(self->handler, handler);
+    pthread_mutex_unlock(&self->lock);
+    return hr;
+}
+
+static HRESULT operation_get_results(Operation *self, void **result)
+{
+    pthread_mutex_lock(&self->lock);
+    HRESULT hr = self->status == 1 ? give(self->result, result) : E_ILLEGAL_METHOD_CALL;
+    pthread_mutex_unlock(&self->lock);
+    return hr;
+}
+
+static HRESULT info_get_id(void *self, uint32_t *id) { *id = 1; return S_OK; }
+
+static HRESULT info_get_status(void *self, int32_t *status)
+{
+    Operation *op = (Operation *)OBJECT_OF(self, 1);
+    pthread_mutex_lock(&op->lock);
+    *status = op->status;
+    pthread_mutex_unlock(&op->lock);
     return S_OK;
 }
 
-static HRESULT operation_get_completed(Operation *self, void **handler) { return give(self->handler, handler); }
-static HRESULT operation_get_results(Operation *self, void **result) { return give(self->result, result); }
-
-static HRESULT info_get_id(void *self, uint32_t *id) { *id = 1; return S_OK; }
-static HRESULT info_get_status(void *self, int32_t *status) { *status = 1; return S_OK; }
-static HRESULT info_get_error_code(void *self, HRESULT *code) { *code = S_OK; return S_OK; }
-static HRESULT info_cancel(void *self) { return S_OK; }
-static HRESULT info_close(void *self) { return S_OK; }
-
 static const Class operation_class = {NULL, {&IID_IAsyncOperation_CheckInstalledStatusResult, &IID_IAsyncInfo}, operation_destroy};
-static const void *const operation_vtbl[] = {
-    INSPECTABLE_SLOTS(0), (void *)operation_put_completed, (void *)operation_get_completed, (void *)operation_get_results};
-static const void *const async_info_vtbl[] = {
-    INSPECTABLE_SLOTS(1), (void *)info_get_id, (void *)info_get_status, (void *)info_get_error_code, (void *)info_cancel, (void *)info_close};
+static const void *const operation_vtbl[] = {INSPECTABLE_SLOTS(0), (void *)operation_put_completed, (void *)operation_get_completed, (void *)operation_get_results};
+static const void *const async_info_vtbl[] = {INSPECTABLE_SLOTS(1), (void *)info_get_id, (void *)info_get_status};
 
 static HRESULT check_installed_status_async(void *self, uint32_t check_types, void **operation)
 {
     const void *vtbls[] = {operation_vtbl, async_info_vtbl};
+    pthread_t thread;
     Operation *op = object_new(sizeof(Operation), &operation_class, vtbls);
-    check_installed_status(self, check_types, &op->result);
+    pthread_mutex_init(&op->lock, NULL);
+    op->check_types = check_types;
+    object_add_ref(&op->base); /* held by the thread until it is done */
+    pthread_create(&thread, NULL, operation_run, op);
+    pthread_detach(thread);
     *operation = op;
     return S_OK;
 }

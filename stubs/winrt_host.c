@@ -90,18 +90,6 @@ EXPORT HRESULT CoIncrementMTAUsage(void **cookie)
     return S_OK;
 }
 
-EXPORT HRESULT CoDecrementMTAUsage(void *cookie)
-{
-    return S_OK;
-}
-
-/* Every thread is in the one apartment, so every thread gets the same token. */
-EXPORT HRESULT CoGetContextToken(uintptr_t *token)
-{
-    *token = 1;
-    return S_OK;
-}
-
 EXPORT HRESULT SetErrorInfo(uint32_t reserved, void *info)
 {
     return S_OK;
@@ -111,14 +99,4 @@ EXPORT HRESULT SetErrorInfo(uint32_t reserved, void *info)
 EXPORT void *LoadLibraryExW(const WCHAR *name, void *file, uint32_t flags)
 {
     return NULL;
-}
-
-EXPORT void *GetProcAddress(void *module, const char *name)
-{
-    return NULL;
-}
-
-EXPORT int FreeLibrary(void *module)
-{
-    return 1;
 }
