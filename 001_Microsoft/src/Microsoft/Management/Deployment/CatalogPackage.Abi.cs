@@ -40,9 +40,9 @@ namespace ABI.Microsoft.Management.Deployment
     {
         public static global::System.Guid IID => typeof(global::Microsoft.Management.Deployment.ICatalogPackage).GUID;
 
-        public static unsafe string get_Id(global::WinRT.IObjectReference _obj) => GetString(_obj, 6);
+        public static string get_Id(global::WinRT.IObjectReference _obj) => GetString(_obj, 6);
 
-        public static unsafe string get_Name(global::WinRT.IObjectReference _obj) => GetString(_obj, 7);
+        public static string get_Name(global::WinRT.IObjectReference _obj) => GetString(_obj, 7);
 
         public static global::Microsoft.Management.Deployment.PackageVersionInfo get_InstalledVersion(global::WinRT.IObjectReference _obj) => GetObject<global::Microsoft.Management.Deployment.PackageVersionInfo>(_obj, 8);
 
@@ -114,7 +114,7 @@ namespace ABI.Microsoft.Management.Deployment
         /// <summary>
         /// Reads a runtime class getter at the given slot; a null object gives null.
         /// </summary>
-        internal static unsafe T GetObject<T>(global::WinRT.IObjectReference _obj, int slot)
+        private static unsafe T GetObject<T>(global::WinRT.IObjectReference _obj, int slot)
         {
             var ThisPtr = _obj.ThisPtr;
             global::System.IntPtr __retval = default;
