@@ -137,25 +137,15 @@ namespace ABI.Microsoft.Management.Deployment
 
         public static global::Windows.Foundation.IAsyncOperation<global::Microsoft.Management.Deployment.CheckInstalledStatusResult> CheckInstalledStatusAsync(global::WinRT.IObjectReference _obj, global::Microsoft.Management.Deployment.InstalledStatusType checkTypes) => GetInterface<global::Windows.Foundation.IAsyncOperation<global::Microsoft.Management.Deployment.CheckInstalledStatusResult>>(_obj, 6, checkTypes);
 
-        public static global::Microsoft.Management.Deployment.CheckInstalledStatusResult CheckInstalledStatus(global::WinRT.IObjectReference _obj, global::Microsoft.Management.Deployment.InstalledStatusType checkTypes) => GetResult(_obj, 7, checkTypes);
+        public static global::Microsoft.Management.Deployment.CheckInstalledStatusResult CheckInstalledStatus(global::WinRT.IObjectReference _obj, global::Microsoft.Management.Deployment.InstalledStatusType checkTypes) => GetInterface<global::Microsoft.Management.Deployment.CheckInstalledStatusResult>(_obj, 7, checkTypes);
 
         public static global::Windows.Foundation.IAsyncOperation<global::Microsoft.Management.Deployment.CheckInstalledStatusResult> CheckInstalledStatusAsync(global::WinRT.IObjectReference _obj) => GetInterface<global::Windows.Foundation.IAsyncOperation<global::Microsoft.Management.Deployment.CheckInstalledStatusResult>>(_obj, 8, null);
 
-        public static global::Microsoft.Management.Deployment.CheckInstalledStatusResult CheckInstalledStatus(global::WinRT.IObjectReference _obj) => GetResult(_obj, 9, null);
+        public static global::Microsoft.Management.Deployment.CheckInstalledStatusResult CheckInstalledStatus(global::WinRT.IObjectReference _obj) => GetInterface<global::Microsoft.Management.Deployment.CheckInstalledStatusResult>(_obj, 9, null);
 
-        private static global::Microsoft.Management.Deployment.CheckInstalledStatusResult GetResult(global::WinRT.IObjectReference _obj, int slot, global::Microsoft.Management.Deployment.InstalledStatusType? checkTypes)
-        {
-            global::System.IntPtr __retval = Call(_obj, slot, checkTypes);
-            try
-            {
-                return global::WinRT.MarshalInspectable<global::Microsoft.Management.Deployment.CheckInstalledStatusResult>.FromAbi(__retval);
-            }
-            finally
-            {
-                global::WinRT.MarshalInspectable<object>.DisposeAbi(__retval);
-            }
-        }
-
+        /// <summary>
+        /// Calls the slot and marshals the object it gave: the operation or the result.
+        /// </summary>
         private static T GetInterface<T>(global::WinRT.IObjectReference _obj, int slot, global::Microsoft.Management.Deployment.InstalledStatusType? checkTypes)
         {
             global::System.IntPtr __retval = Call(_obj, slot, checkTypes);
