@@ -38,7 +38,7 @@ static partial class IReadOnlyList_System_Collections_Generic_IEnumerable_global
         {
             // The call is made first and the result marshaled afterwards. A null result marshals
             // to a null pointer, not to an error.
-            __retval = global::ABI.System.Collections.Generic.IReadOnlyListMethods<global::System.Collections.Generic.IEnumerable<global::Microsoft.UI.Xaml.DependencyObject>>.Abi_GetAt_0((IntPtr)thisPtr, index);
+            __retval = global::ABI.System.Collections.Generic.IReadOnlyListMethods<global::System.Collections.Generic.IEnumerable<global::Microsoft.UI.Xaml.DependencyObject>>.Abi_GetAt_0(thisPtr, index);
             *__return_value__ = MarshalInterface<global::System.Collections.Generic.IEnumerable<global::Microsoft.UI.Xaml.DependencyObject>>.FromManaged(__retval);
         }
         catch (Exception __exception__)
@@ -68,7 +68,7 @@ static partial class IReadOnlyList_System_Collections_Generic_IEnumerable_global
         {
             // The incoming pointer is wrapped as a managed object before the search, so equality
             // is tested on the managed side.
-            __retval = global::ABI.System.Collections.Generic.IReadOnlyListMethods<global::System.Collections.Generic.IEnumerable<global::Microsoft.UI.Xaml.DependencyObject>>.Abi_IndexOf_2((IntPtr)thisPtr, MarshalInterface<global::System.Collections.Generic.IEnumerable<global::Microsoft.UI.Xaml.DependencyObject>>.FromAbi((IntPtr)value), out __index_local);
+            __retval = global::ABI.System.Collections.Generic.IReadOnlyListMethods<global::System.Collections.Generic.IEnumerable<global::Microsoft.UI.Xaml.DependencyObject>>.Abi_IndexOf_2(thisPtr, MarshalInterface<global::System.Collections.Generic.IEnumerable<global::Microsoft.UI.Xaml.DependencyObject>>.FromAbi(value), out __index_local);
             *index = __index_local;
             *__return_value__ = __retval ? (byte)1 : (byte)0;
         }
@@ -95,10 +95,10 @@ static partial class IReadOnlyList_System_Collections_Generic_IEnumerable_global
         try
         {
             // The managed array is passed by ref so the call can fill it starting at startIndex.
-            __retval = global::ABI.System.Collections.Generic.IReadOnlyListMethods<global::System.Collections.Generic.IEnumerable<global::Microsoft.UI.Xaml.DependencyObject>>.Abi_GetMany_3((IntPtr)thisPtr, startIndex, ref __items);
+            __retval = global::ABI.System.Collections.Generic.IReadOnlyListMethods<global::System.Collections.Generic.IEnumerable<global::Microsoft.UI.Xaml.DependencyObject>>.Abi_GetMany_3(thisPtr, startIndex, ref __items);
             // The managed results are written back into the caller's buffer. Without this copy,
             // the caller would see an unfilled buffer even though the method returned a count.
-            MarshalInterface<global::System.Collections.Generic.IEnumerable<global::Microsoft.UI.Xaml.DependencyObject>>.CopyManagedArray(__items, (IntPtr)items);
+            MarshalInterface<global::System.Collections.Generic.IEnumerable<global::Microsoft.UI.Xaml.DependencyObject>>.CopyManagedArray(__items, items);
             *__return_value__ = __retval;
         }
         catch (Exception __exception__)
@@ -119,7 +119,7 @@ static partial class IReadOnlyList_System_Collections_Generic_IEnumerable_global
         *__return_value__ = default;
         try
         {
-            __retval = global::ABI.System.Collections.Generic.IReadOnlyListMethods<global::System.Collections.Generic.IEnumerable<global::Microsoft.UI.Xaml.DependencyObject>>.Abi_get_Size_1((IntPtr)thisPtr);
+            __retval = global::ABI.System.Collections.Generic.IReadOnlyListMethods<global::System.Collections.Generic.IEnumerable<global::Microsoft.UI.Xaml.DependencyObject>>.Abi_get_Size_1(thisPtr);
             *__return_value__ = __retval;
         }
         catch (Exception __exception__)
@@ -162,7 +162,7 @@ static partial class IEnumerator_System_Collections_Generic_IEnumerable_global__
         *__return_value__ = default;
         try
         {
-            __retval = global::ABI.System.Collections.Generic.IEnumeratorMethods<global::System.Collections.Generic.IEnumerable<global::Microsoft.UI.Xaml.DependencyObject>>.Abi_MoveNext_2((IntPtr)thisPtr);
+            __retval = global::ABI.System.Collections.Generic.IEnumeratorMethods<global::System.Collections.Generic.IEnumerable<global::Microsoft.UI.Xaml.DependencyObject>>.Abi_MoveNext_2(thisPtr);
             *__return_value__ = __retval ? (byte)1 : (byte)0;
         }
         catch (Exception __exception__)
@@ -187,9 +187,9 @@ static partial class IEnumerator_System_Collections_Generic_IEnumerable_global__
         var __items = MarshalInterface<global::System.Collections.Generic.IEnumerable<global::Microsoft.UI.Xaml.DependencyObject>>.FromAbiArray((__itemsSize, items));
         try
         {
-            __retval = global::ABI.System.Collections.Generic.IEnumeratorMethods<global::System.Collections.Generic.IEnumerable<global::Microsoft.UI.Xaml.DependencyObject>>.Abi_GetMany_3((IntPtr)thisPtr, ref __items);
+            __retval = global::ABI.System.Collections.Generic.IEnumeratorMethods<global::System.Collections.Generic.IEnumerable<global::Microsoft.UI.Xaml.DependencyObject>>.Abi_GetMany_3(thisPtr, ref __items);
             // The results are copied back so the caller's buffer holds the items that were read.
-            MarshalInterface<global::System.Collections.Generic.IEnumerable<global::Microsoft.UI.Xaml.DependencyObject>>.CopyManagedArray(__items, (IntPtr)items);
+            MarshalInterface<global::System.Collections.Generic.IEnumerable<global::Microsoft.UI.Xaml.DependencyObject>>.CopyManagedArray(__items, items);
             *__return_value__ = __retval;
         }
         catch (Exception __exception__)
@@ -211,7 +211,7 @@ static partial class IEnumerator_System_Collections_Generic_IEnumerable_global__
         *__return_value__ = default;
         try
         {
-            __retval = global::ABI.System.Collections.Generic.IEnumeratorMethods<global::System.Collections.Generic.IEnumerable<global::Microsoft.UI.Xaml.DependencyObject>>.Abi_get_Current_0((IntPtr)thisPtr);
+            __retval = global::ABI.System.Collections.Generic.IEnumeratorMethods<global::System.Collections.Generic.IEnumerable<global::Microsoft.UI.Xaml.DependencyObject>>.Abi_get_Current_0(thisPtr);
             *__return_value__ = MarshalInterface<global::System.Collections.Generic.IEnumerable<global::Microsoft.UI.Xaml.DependencyObject>>.FromManaged(__retval);
         }
         catch (Exception __exception__)
@@ -232,7 +232,7 @@ static partial class IEnumerator_System_Collections_Generic_IEnumerable_global__
         *__return_value__ = default;
         try
         {
-            __retval = global::ABI.System.Collections.Generic.IEnumeratorMethods<global::System.Collections.Generic.IEnumerable<global::Microsoft.UI.Xaml.DependencyObject>>.Abi_get_HasCurrent_1((IntPtr)thisPtr);
+            __retval = global::ABI.System.Collections.Generic.IEnumeratorMethods<global::System.Collections.Generic.IEnumerable<global::Microsoft.UI.Xaml.DependencyObject>>.Abi_get_HasCurrent_1(thisPtr);
             *__return_value__ = __retval ? (byte)1 : (byte)0;
         }
         catch (Exception __exception__)
@@ -273,7 +273,7 @@ static partial class IEnumerator_System_Collections_Generic_IList_global__Micros
         *__return_value__ = default;
         try
         {
-            __retval = global::ABI.System.Collections.Generic.IEnumeratorMethods<global::System.Collections.Generic.IList<global::Microsoft.UI.Xaml.DependencyObject>>.Abi_MoveNext_2((IntPtr)thisPtr);
+            __retval = global::ABI.System.Collections.Generic.IEnumeratorMethods<global::System.Collections.Generic.IList<global::Microsoft.UI.Xaml.DependencyObject>>.Abi_MoveNext_2(thisPtr);
             *__return_value__ = __retval ? (byte)1 : (byte)0;
         }
         catch (Exception __exception__)
@@ -294,10 +294,10 @@ static partial class IEnumerator_System_Collections_Generic_IList_global__Micros
         var __items = MarshalInterface<global::System.Collections.Generic.IList<global::Microsoft.UI.Xaml.DependencyObject>>.FromAbiArray((__itemsSize, items));
         try
         {
-            __retval = global::ABI.System.Collections.Generic.IEnumeratorMethods<global::System.Collections.Generic.IList<global::Microsoft.UI.Xaml.DependencyObject>>.Abi_GetMany_3((IntPtr)thisPtr, ref __items);
+            __retval = global::ABI.System.Collections.Generic.IEnumeratorMethods<global::System.Collections.Generic.IList<global::Microsoft.UI.Xaml.DependencyObject>>.Abi_GetMany_3(thisPtr, ref __items);
             // The managed array is copied back into the caller's buffer. The returned count says
             // how many slots are valid.
-            MarshalInterface<global::System.Collections.Generic.IList<global::Microsoft.UI.Xaml.DependencyObject>>.CopyManagedArray(__items, (IntPtr)items);
+            MarshalInterface<global::System.Collections.Generic.IList<global::Microsoft.UI.Xaml.DependencyObject>>.CopyManagedArray(__items, items);
             *__return_value__ = __retval;
         }
         catch (Exception __exception__)
@@ -318,7 +318,7 @@ static partial class IEnumerator_System_Collections_Generic_IList_global__Micros
         *__return_value__ = default;
         try
         {
-            __retval = global::ABI.System.Collections.Generic.IEnumeratorMethods<global::System.Collections.Generic.IList<global::Microsoft.UI.Xaml.DependencyObject>>.Abi_get_Current_0((IntPtr)thisPtr);
+            __retval = global::ABI.System.Collections.Generic.IEnumeratorMethods<global::System.Collections.Generic.IList<global::Microsoft.UI.Xaml.DependencyObject>>.Abi_get_Current_0(thisPtr);
             *__return_value__ = MarshalInterface<global::System.Collections.Generic.IList<global::Microsoft.UI.Xaml.DependencyObject>>.FromManaged(__retval);
         }
         catch (Exception __exception__)
@@ -336,7 +336,7 @@ static partial class IEnumerator_System_Collections_Generic_IList_global__Micros
         *__return_value__ = default;
         try
         {
-            __retval = global::ABI.System.Collections.Generic.IEnumeratorMethods<global::System.Collections.Generic.IList<global::Microsoft.UI.Xaml.DependencyObject>>.Abi_get_HasCurrent_1((IntPtr)thisPtr);
+            __retval = global::ABI.System.Collections.Generic.IEnumeratorMethods<global::System.Collections.Generic.IList<global::Microsoft.UI.Xaml.DependencyObject>>.Abi_get_HasCurrent_1(thisPtr);
             *__return_value__ = __retval ? (byte)1 : (byte)0;
         }
         catch (Exception __exception__)
@@ -380,7 +380,7 @@ static partial class IObservableVector_Microsoft_UI_Xaml_DependencyObject
         *__return_value__ = default;
         try
         {
-            *__return_value__ = global::ABI.Windows.Foundation.Collections.IObservableVectorMethods<global::Microsoft.UI.Xaml.DependencyObject>.Do_Abi_add_VectorChanged_0((IntPtr)thisPtr, global::ABI.Windows.Foundation.Collections.VectorChangedEventHandler<global::Microsoft.UI.Xaml.DependencyObject>.FromAbi(handler));
+            *__return_value__ = global::ABI.Windows.Foundation.Collections.IObservableVectorMethods<global::Microsoft.UI.Xaml.DependencyObject>.Do_Abi_add_VectorChanged_0(thisPtr, global::ABI.Windows.Foundation.Collections.VectorChangedEventHandler<global::Microsoft.UI.Xaml.DependencyObject>.FromAbi(handler));
         }
         catch (Exception __exception__)
         {
@@ -401,7 +401,7 @@ static partial class IObservableVector_Microsoft_UI_Xaml_DependencyObject
         {
             // An unknown or already removed token is handled inside the called method. Any
             // exception it throws is turned into an HRESULT below.
-            global::ABI.Windows.Foundation.Collections.IObservableVectorMethods<global::Microsoft.UI.Xaml.DependencyObject>.Do_Abi_remove_VectorChanged_1((IntPtr)thisPtr, token);
+            global::ABI.Windows.Foundation.Collections.IObservableVectorMethods<global::Microsoft.UI.Xaml.DependencyObject>.Do_Abi_remove_VectorChanged_1(thisPtr, token);
         }
         catch (Exception __exception__)
         {
