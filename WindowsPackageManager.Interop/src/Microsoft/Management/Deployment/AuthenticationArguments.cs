@@ -68,7 +68,7 @@ namespace Microsoft.Management.Deployment
             {
                 return null;
             }
-            return (Microsoft.Management.Deployment.AuthenticationArguments)global::WinRT.MarshalInspectable<Microsoft.Management.Deployment.AuthenticationArguments>.FromAbi(thisPtr);
+            return global::WinRT.MarshalInspectable<Microsoft.Management.Deployment.AuthenticationArguments>.FromAbi(thisPtr);
         }
 
         /// <summary>

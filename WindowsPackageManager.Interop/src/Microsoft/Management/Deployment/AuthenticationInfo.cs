@@ -33,7 +33,7 @@ namespace Microsoft.Management.Deployment
             {
                 return null;
             }
-            return (Microsoft.Management.Deployment.AuthenticationInfo)global::WinRT.MarshalInspectable<Microsoft.Management.Deployment.AuthenticationInfo>.FromAbi(thisPtr);
+            return global::WinRT.MarshalInspectable<Microsoft.Management.Deployment.AuthenticationInfo>.FromAbi(thisPtr);
         }
 
         /// <summary>

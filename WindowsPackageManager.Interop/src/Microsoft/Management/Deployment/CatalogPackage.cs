@@ -57,7 +57,7 @@ namespace Microsoft.Management.Deployment
             }
             // MarshalInspectable may return an already existing wrapper for the same native object
             // instead of a new one.
-            return (Microsoft.Management.Deployment.CatalogPackage)global::WinRT.MarshalInspectable<Microsoft.Management.Deployment.CatalogPackage>.FromAbi(thisPtr);
+            return global::WinRT.MarshalInspectable<Microsoft.Management.Deployment.CatalogPackage>.FromAbi(thisPtr);
         }
 
         /// <summary>

@@ -15,9 +15,9 @@ namespace Microsoft.Management.Deployment
     [global::Windows.Foundation.Metadata.ContractVersionAttribute(typeof(global::Microsoft.Management.Deployment.WindowsPackageManagerContract), 655360u)]
     public enum AuthenticationMode : int
     {
-        Interactive = unchecked((int)0),
-        SilentPreferred = unchecked((int)0x1),
-        Silent = unchecked((int)0x2),
+        Interactive = 0,
+        SilentPreferred = 0x1,
+        Silent = 0x2,
     }
 
     /// <summary>
@@ -27,10 +27,10 @@ namespace Microsoft.Management.Deployment
     [global::Windows.Foundation.Metadata.ContractVersionAttribute(typeof(global::Microsoft.Management.Deployment.WindowsPackageManagerContract), 655360u)]
     public enum AuthenticationType : int
     {
-        Unknown = unchecked((int)0),
-        None = unchecked((int)0x1),
-        MicrosoftEntraId = unchecked((int)0x2),
-        MicrosoftEntraIdForAzureBlobStorage = unchecked((int)0x3),
+        Unknown = 0,
+        None = 0x1,
+        MicrosoftEntraId = 0x2,
+        MicrosoftEntraIdForAzureBlobStorage = 0x3,
     }
 
     /// <summary>
